@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class OnceItemShowCheck : MonoBehaviour
+{
+	public int OneTimeShopId;
+
+	public OnceItemShowCheck()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		if (this.OneTimeShopId > 0 && GameInformation.isOneTimePickedUp(this.OneTimeShopId))
+		{
+			base.gameObject.SetActive(false);
+		}
+	}
+}

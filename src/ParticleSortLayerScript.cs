@@ -1,0 +1,20 @@
+using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+
+public class ParticleSortLayerScript : MonoBehaviour
+{
+	public string layername = "Foreground";
+
+	public ParticleSortLayerScript()
+	{
+	}
+
+	private void Start()
+	{
+		base.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.layername;
+	}
+
+	private void Update()
+	{
+	}
+}

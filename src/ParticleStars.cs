@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class ParticleStars : MonoBehaviour
+{
+	public GameObject[] particlePrefabs;
+
+	public float radiusX = 3f;
+
+	public float radiusY = 2.5f;
+
+	public int amount = 3;
+
+	private int waitCounter = 10;
+
+	public ParticleStars()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		if (base.gameObject.transform.childCount <= this.amount && this.waitCounter-- < 0)
+		{
+			this.waitCounter = 10;
+			this.spawnParticle();
+		}
+	}
+
+	private void spawnParticle()
+	{
+		Vector3 zero = Vector3.zero;
+		zero.x = UnityEngine.Random.Range(-this.radiusX, this.radiusX);
+		zero.y = UnityEngine.Random.Range(-this.radiusY, this.radiusY);
+		int num = UnityEngine.Random.Range(0, this.particlePrefabs.Length);
+		if (this.particlePrefabs != null)
+		{
+			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.particlePrefabs[num]);
+			gameObject.transform.parent = base.gameObject.transform;
+			gameObject.transform.localPosition = zero;
+			gameObject.transform.localScale = Vector3.one;
+			gameObject.transform.localRotation = Quaternion.identity;
+		}
+	}
+}

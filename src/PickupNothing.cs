@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PickupNothing : PickupTrigger
+{
+	public PickupNothing()
+	{
+	}
+
+	public override bool Pickup(GameObject caller)
+	{
+		if (base.isPickedUp)
+		{
+			return false;
+		}
+		base.isPickedUp = true;
+		return true;
+	}
+}

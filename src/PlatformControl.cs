@@ -1,0 +1,79 @@
+using UnityEngine;
+
+public class PlatformControl : MonoBehaviour
+{
+	public GameObject parent;
+
+	private bool isPlayerOnPlatform;
+
+	private bool isStillOnPlatform;
+
+	private int stillOnPlatform = -1;
+
+	private Vector3 previousPos = Vector3.zero;
+
+	public PlatformControl()
+	{
+	}
+
+	private void Start()
+	{
+		if (this.parent != null)
+		{
+		}
+	}
+
+	private void Update()
+	{
+		if (this.isStillOnPlatform)
+		{
+			this.stillOnPlatform = 35;
+			this.isStillOnPlatform = false;
+			return;
+		}
+		if (this.stillOnPlatform < 0)
+		{
+			return;
+		}
+		this.stillOnPlatform--;
+		if (this.stillOnPlatform == 0)
+		{
+			this.isPlayerOnPlatform = false;
+			this.stillOnPlatform = -1;
+			Animator component = this.parent.GetComponent<Animator>();
+			if (component != null)
+			{
+				component.SetTrigger("offPlatform");
+				component.SetBool("leftPlatform", true);
+			}
+		}
+	}
+
+	public Vector3 onPlayerAtPlatform(CharacterController2D characterCtrl2d)
+	{
+		if (this.parent == null)
+		{
+			return Vector3.zero;
+		}
+		Animator component = this.parent.GetComponent<Animator>();
+		if (component != null)
+		{
+			component.SetBool("leftPlatform", false);
+		}
+		this.stillOnPlatform = 50;
+		this.isStillOnPlatform = true;
+		if (!this.isPlayerOnPlatform)
+		{
+			this.isPlayerOnPlatform = true;
+			this.previousPos = base.gameObject.transform.position;
+			if (component != null)
+			{
+				component.SetTrigger("onPlatform");
+			}
+		}
+		Vector3 position = base.gameObject.transform.position;
+		Vector3 result = position - this.previousPos;
+		this.previousPos = position;
+		return result;
+	}
+}

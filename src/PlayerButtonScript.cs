@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+public class PlayerButtonScript : MonoBehaviour
+{
+	private bool isPlayerNameGiven;
+
+	public PlayerButtonScript()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		this.isPlayerNameGiven = (GameInformation.PlayerName != null && GameInformation.PlayerName.Length > 1 && !GameInformation.PlayerName.Equals("player"));
+		if (!Debug.isDebugBuild)
+		{
+			base.gameObject.SetActive(!this.isPlayerNameGiven);
+		}
+	}
+}

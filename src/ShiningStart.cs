@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Shining start.
+/// </summary>
+public class ShiningStart : MonoBehaviour {
+
+	
+}
