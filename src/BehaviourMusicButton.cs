@@ -15,7 +15,7 @@ public class BehaviourMusicButton : MonoBehaviour {
 	{
 		buttonOn.SetActive (isMusicOn);
 		buttonOff.SetActive (!isMusicOn);
-		SoundManager.MuteMusic(!isMusicOn);
+		SoundManagerSelnorio.instance.MuteMusic(isMusicOn);
 	}
 
 	public void toggle() {

@@ -15,7 +15,7 @@ public class BehaviourSoundButton : MonoBehaviour {
 	{
 		buttonOn.SetActive (isSoundOn);
 		buttonOff.SetActive (!isSoundOn);
-		SoundManager.MuteSFX(!isSoundOn);
+		SoundManagerSelnorio.instance.MuteSFX(isSoundOn);
 	}
 	
 	public void toggle() {

@@ -7,6 +7,10 @@ using MiniJSON;
 public class HighscoreManager : MonoBehaviour {
 	
 	public GameObject callback;
+	/// <summary>
+	/// Address of the leaderboard server.
+	/// </summary>
+	public string leaderboardUrl = "http://dreamlo.com/lb/";
 	private List<LeaderboardData> leaderboardlist;
 
 
@@ -54,7 +58,7 @@ public class HighscoreManager : MonoBehaviour {
 	{
 		// The entry is keyed by GUID, so a later upload from the same device is sent under the
 		// same name field.
-		var url = String.Format("http://dreamlo.com/lb/YOUR_DREAMLO_PRIVATE_CODE/add-json/{0}/{1}/{2}/{3}",GameInformation.GUID,GameInformation.HighScore,GameInformation.PlayersPlaySelected,GameInformation.PlayerName);
+		var url = String.Format(leaderboardUrl+"YOUR_DREAMLO_PRIVATE_CODE/add-json/{0}/{1}/{2}/{3}",GameInformation.GUID,GameInformation.HighScore,GameInformation.PlayersPlaySelected,GameInformation.PlayerName);
 		
 		// Also skips the debug name; the leaderboard is then only downloaded.
 		var isNamed = GameInformation.PlayerName!=null && GameInformation.PlayerName.Length>0 && !GameInformation.PlayerName.Equals("player")
@@ -96,7 +100,7 @@ public class HighscoreManager : MonoBehaviour {
 	IEnumerator doDeletePlayer()
 	{
 		// Removes the entry keyed by this player's GUID.
-		var url = String.Format("http://dreamlo.com/lb/YOUR_DREAMLO_PRIVATE_CODE/delete/{0}",GameInformation.GUID);
+		var url = String.Format(leaderboardUrl+"YOUR_DREAMLO_PRIVATE_CODE/delete/{0}",GameInformation.GUID);
 		
 		var www = new WWW(url);
 		if(Debug.isDebugBuild)
@@ -118,7 +122,7 @@ public class HighscoreManager : MonoBehaviour {
 		// Cleared at once so stale rows are not kept while the request runs.
 		leaderboardlist = new List<LeaderboardData>();
 		
-		var url = "http://dreamlo.com/lb/YOUR_DREAMLO_PUBLIC_CODE/json";
+		var url = leaderboardUrl+"YOUR_DREAMLO_PUBLIC_CODE/json";
 		var www = new WWW(url);
 		
 		StartCoroutine(WaitForRequest(www,waitDelay));

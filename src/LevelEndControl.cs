@@ -41,8 +41,7 @@ public class LevelEndControl : MonoBehaviour {
 		if (Debug.isDebugBuild) {
 			Debug.Log ("Level end!");
 		}
-		// Passing float.MaxValue for both limits means the cap does not hold this sound back.
-		SoundManager.PlayCappedSFX (wooshClip, wooshClip.name, float.MaxValue, float.MaxValue, default(Vector3));
+		SoundManagerSelnorio.instance.PlaySingle (wooshClip);
 	}
 
 	IEnumerator ShowWin() {

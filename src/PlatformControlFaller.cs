@@ -119,7 +119,7 @@ public class PlatformControlFaller : MonoBehaviour
 		if (GameInformation.IsSoundOn == 1 && this.sfxClips.Length > 0 && UnityEngine.Random.value < this.sfxRandom)
 		{
 			int num = UnityEngine.Random.Range(0, this.sfxClips.Length);
-			SoundManager.PlayCappedSFX(this.sfxClips[num], this.sfxClips[num].name, float.MaxValue, float.MaxValue, default(Vector3));
+			SoundManagerSelnorio.instance.PlaySingle(this.sfxClips[num]);
 		}
 	}
 

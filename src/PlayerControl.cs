@@ -153,7 +153,7 @@ public class PlayerControl : MonoBehaviour
 			if (this.jumpClips != null && this.jumpClips.Length > 0)
 			{
 				int num = Random.Range(0, this.jumpClips.Length);
-				SoundManager.PlayCappedSFX(this.jumpClips[num], this.jumpClips[num].name, float.MaxValue, float.MaxValue, default(Vector3));
+				SoundManagerSelnorio.instance.PlaySingle(this.jumpClips[num]);
 			}
 		}
 		else if (this.jumpStarted && this.multi_input.jumpHold == 0f)

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// The search mini game on the player: while the search is held and the player stands idle near a
+/// shiner, the search bar drains; when it is empty the hidden item appears.
+/// </summary>
+public class PlayerSearchControl : MonoBehaviour {
+
+	public SearchBar searchBar;
+
+	GameObject shinerAtClose;
+	bool searching;
+
+	public void setShinerAtClose(GameObject pickupObject){
+		shinerAtClose = pickupObject;
+	}
+
+	public void startSearch(){
+		searching = true;
+	}
+
+	public void stopSearch(){
+		searching = false;
+		searchBar.hideSearchBar();
+	}
+
+	void Update () {
+		if (!searching || shinerAtClose == null || GetComponent<PlayerControl>().status != PlayerStatus.idle) {
+			return;
+		}
+		if (searchBar.UpdateSearchBar(-Time.deltaTime)) {
+			shinerAtClose.GetComponent<PickupControl>().showPickupItem();
+			searchBar.hideSearchBar();
+			shinerAtClose = null;
+			searching = false;
+		}
+	}
+}

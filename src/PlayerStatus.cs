@@ -1,0 +1,6 @@
+public enum PlayerStatus {
+	idle,
+	running,
+	jumping,
+	falling
+}

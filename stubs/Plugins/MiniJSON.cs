@@ -1,0 +1,35 @@
+// Replacement of the MiniJSON plug-in: Json.Deserialize hands on to System.Text.Json and returns
+// Dictionary<string,object> for objects, List<object> for arrays, string, long, double, bool or null.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+namespace MiniJSON
+{
+	public static class Json
+	{
+		/// <summary>Returns null where the text is not JSON.</summary>
+		public static object Deserialize(string json)
+		{
+			try
+			{
+				using (JsonDocument doc = JsonDocument.Parse(json)) return Convert(doc.RootElement);
+			}
+			catch (JsonException) { return null; }
+		}
+
+		static object Convert(JsonElement e)
+		{
+			switch (e.ValueKind)
+			{
+				case JsonValueKind.Object: return e.EnumerateObject().ToDictionary(p => p.Name, p => Convert(p.Value));
+				case JsonValueKind.Array: return e.EnumerateArray().Select(Convert).ToList();
+				case JsonValueKind.String: return e.GetString();
+				case JsonValueKind.Number: return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
+				case JsonValueKind.True: return true;
+				case JsonValueKind.False: return false;
+				default: return null;
+			}
+		}
+	}
+}
