@@ -57,10 +57,10 @@ public class Levels  {
 	}
 
 	/// <summary>
-	/// Returns the shared static array, so any change made to it also changes the defaults.
+	/// Returns fresh copies, so progress made on them never changes the defaults.
 	/// </summary>
 	public static LevelDef[] getDefaultLevels(){
-		return default_worldLevels;
+		return System.Array.ConvertAll(default_worldLevels, d => { LevelDef l = new LevelDef(d.world, d.level, 0); l.SetDefaults(d); return l; });
 	}
 
 	public static LevelDef getlevel(int level,int world)
