@@ -12,7 +12,7 @@ public abstract class SceneTest : IDisposable
 	protected SceneTest()
 	{
 		Engine.Reset();
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json");
 		PlayerPrefs.DeleteAll();
 		SoundManagerSelnorio.instance = null;
 		LoadInformation.LoadAllInformation();
