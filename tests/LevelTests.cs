@@ -30,4 +30,102 @@ public class LevelTests : SceneTest
 		Hold(() => false, 5, KeyCode.RightArrow);
 		Assert.False(Main().mission.activeSelf);
 	}
+
+	[Fact]
+	public void ReachingTheLevelEndWinsKeepsTheStarsUnlocksAndSavesTheNextLevel()
+	{
+		LevelScene.Build("http://127.0.0.1:1/");
+		Step(2);
+		GameObject.Find("EventSystem").GetComponent<LevelManager>().registerPickup(PickupKind.star);
+		GameInformation.Score = 25;
+
+		Hold(() => !Main().isPlay(), 400, KeyCode.RightArrow);
+		Assert.False(Main().isPlay());
+		Assert.False(Player().GetComponent<PlayerControl>().enabled);
+		Step(2);
+
+		Assert.True(Main().winScreen.activeSelf);
+		Assert.Equal("Score : 0", GameObject.Find("ScoreFeedback").GetComponent<Text>().text);
+		LevelDef[] saved = (LevelDef[])PPSerialization.load("SLOT0_LEVELS_WORLD1");
+		Assert.Equal(1, Levels.getlevel(1, 1, saved).getStars());
+		Assert.True((bool)typeof(LevelDef).GetField("isunlocked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Levels.getlevel(2, 1, saved)));
+		Assert.Equal(25, PlayerPrefs.GetInt("HIGHSCORE"));
+		Assert.Equal(25, PlayerPrefs.GetInt("score_overall"));
+	}
+
+	static LeveltagControl Tag(int level, bool unlocked)
+	{
+		LeveltagControl tag = Add<LeveltagControl>("tag" + level);
+		tag.levelnum = level;
+		tag.isUnlocked = unlocked;
+		tag.levellock = LevelScene.Child("lock", tag.gameObject, Vector3.zero);
+		tag.levellock.AddComponent<Animator>();
+		tag.stars = new[] { new GameObject("star"), new GameObject("star") };
+		foreach (GameObject star in tag.stars) star.AddComponent<Image>();
+		tag.starSpriteOn = new Sprite();
+		return tag;
+	}
+
+	[Fact]
+	public void AnUnlockedLevelTagStartsItsSceneAndALockedOneShakes()
+	{
+		LevelManager saved = Add<LevelManager>("saver");
+		saved.loadLevel(1, 1).registerPickup(PickupKind.star);
+		saved.applyCurrentLevel();
+		saved.saveLevels();
+		Object.Destroy(saved.gameObject);
+		Application.LoadLevel("menu");
+		GameObject menu = new GameObject("EventSystem");
+		menu.AddComponent<LevelManager>();
+		menu.AddComponent<MainManager>();
+		LeveltagControl first = Tag(1, true), locked = Tag(4, false), third = Tag(3, true);
+		Add<LevelShower>("shower").leveltags = new[] { first, locked };
+		Step(1);
+
+		Assert.Same(first.starSpriteOn, first.stars[0].GetComponent<Image>().sprite);
+		Assert.Null(first.stars[1].GetComponent<Image>().sprite);
+		Assert.False(first.levellock.activeSelf);
+		locked.StartThisLevel();
+		Assert.True(locked.levellock.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("shake"));
+		Assert.Equal("menu", Application.loadedLevelName);
+		third.StartThisLevel();
+		Assert.Equal("sceneryW1L3", Application.loadedLevelName);
+		Assert.Equal(3, PlayerPrefs.GetInt("current_level"));
+	}
+
+	[Fact]
+	public void WorldAndMapScreensShowWhatTheMapPiecesAllow()
+	{
+		GameInformation.WorldLastStarted = 2;
+		GameInformation.MapPiecesFound = 13;
+		WorldShower worlds = Add<WorldShower>("worlds");
+		worlds.worlds = new[] { new GameObject("w1"), new GameObject("w2"), new GameObject("w3") };
+		mapcontrol map = Add<mapcontrol>("map");
+		map.maps = new GameObject[5];
+		map.buttons = new GameObject[5];
+		for (int n = 0; n < 5; n++) { map.maps[n] = new GameObject("m" + n); map.buttons[n] = new GameObject("b" + n); }
+		map.nextWorldButton = new GameObject("next");
+		WorldEndCriterium end = Add<WorldEndCriterium>("end");
+		end.target = new GameObject("treasure");
+		end.world = 2;
+		Step(1);
+
+		Assert.True(worlds.worlds[1].activeSelf);
+		Assert.False(worlds.worlds[0].activeSelf);
+		worlds.nextWorld();
+		worlds.nextWorld();
+		Assert.True(worlds.worlds[2].activeSelf);
+		Assert.Equal(new[] { true, true, true, false, false }, System.Array.ConvertAll(map.maps, m => m.activeSelf));
+		Assert.False(map.nextWorldButton.activeSelf);
+		Assert.False(end.target.activeSelf);
+
+		GameInformation.MapPiecesFound = 20;
+		Step(1);
+		Assert.True(map.nextWorldButton.activeSelf);
+		Assert.True(end.target.activeSelf);
+		GameInformation.ExtrasMap = 1;
+		GameInformation.MapPiecesFound = 11;
+		Step(1);
+		Assert.True(map.maps[4].activeSelf);
+	}
 }
