@@ -35,7 +35,7 @@ public class ToggleButtonScript : MonoBehaviour {
     {
         // This reads the saved value again rather than the field, and goes back to 0 after the
         // last button.
-        value = (PlayerPrefs.GetInt(pref_key))+1;
+        value = (PlayerPrefs.GetInt(pref_key, defaultVal))+1;
         if (value >= buttons.Length)
         {
             value = 0;

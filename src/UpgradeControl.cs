@@ -77,25 +77,27 @@ public class UpgradeControl : MonoBehaviour {
 
     void updateValue()
     {
+        // The character bonus is shown, not saved, so it is not added again at the next load.
+        int stored = upgradeValue - getBonusValue();
         if (upgradeKey.Equals("stamina"))
         {
-            GameInformation.Stamina = upgradeValue;
+            GameInformation.Stamina = stored;
         }
         else if (upgradeKey.Equals("jump"))
         {
-            GameInformation.JumpPower = upgradeValue;
+            GameInformation.JumpPower = stored;
         }
         else if (upgradeKey.Equals("boot"))
         {
-            GameInformation.BootPower = upgradeValue;
+            GameInformation.BootPower = stored;
         }
         else if (upgradeKey.Equals("search"))
         {
-            GameInformation.SearchPower = upgradeValue;
+            GameInformation.SearchPower = stored;
         }
         else if (upgradeKey.Equals("gold"))
         {
-			GameInformation.GoldPlier = upgradeValue;
+			GameInformation.GoldPlier = stored;
         }
 
         if (Debug.isDebugBuild)
