@@ -15,12 +15,13 @@ public class SetSortingLayer : MonoBehaviour
     public int sort_order;
 
     /// <summary>
-    /// These fields only copy the renderer's current sorting values for display, and the renderer
-    /// itself is not changed.
+    /// Puts the renderer on the layer and order set here; the sort_ fields then show its values.
     /// </summary>
     void Start()
     {
         var sr = GetComponent<Renderer>();
+        sr.sortingLayerName = sortingLayerName;
+        sr.sortingOrder = sortingOrder;
         sort_id = sr.sortingLayerID;
         sort_name = sr.sortingLayerName;
         sort_order = sr.sortingOrder;
