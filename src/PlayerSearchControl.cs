@@ -25,7 +25,13 @@ public class PlayerSearchControl : MonoBehaviour {
 	}
 
 	void Update () {
-		if (!searching || shinerAtClose == null || GetComponent<PlayerControl>().status != PlayerStatus.idle) {
+		if (!searching || shinerAtClose == null) {
+			return;
+		}
+		// Moving away ends the search; the search button starts it again.
+		if (GetComponent<PlayerControl>().status != PlayerStatus.idle) {
+			shinerAtClose = null;
+			stopSearch();
 			return;
 		}
 		if (searchBar.UpdateSearchBar(-Time.deltaTime)) {

@@ -33,7 +33,7 @@ public class CharacterController2D : MonoBehaviour
 		p.x += deltaMovement.x;
 		foreach (Collider2D s in solids.Where(s => Overlaps(p, s)))
 		{
-			float side = deltaMovement.x > 0 ? -1 : 1;
+			float side = p.x + Offset().x < Centre(s).x ? -1 : 1;
 			p.x = Centre(s).x + side * (s.size.x / 2 + Size().x / 2) - Offset().x;
 			Collided(s, new Vector2(side, 0));
 		}
@@ -49,6 +49,8 @@ public class CharacterController2D : MonoBehaviour
 			Collided(s, new Vector2(0, side));
 		}
 		transform.position = p;
+		// The speed is the controller's own move; a platform's carry is not part of it.
+		if (Time.deltaTime > 0) velocity = (p - start) / Time.deltaTime;
 
 		if (ground != null)
 		{
@@ -57,7 +59,6 @@ public class CharacterController2D : MonoBehaviour
 			PlatformControlFaller faller = FindUp<PlatformControlFaller>(ground);
 			if (faller != null && fallersLanded.Add(faller)) faller.playerOnPlatform();
 		}
-		if (Time.deltaTime > 0) velocity = (p - start) / Time.deltaTime;
 
 		List<Collider2D> now = others.Where(c => c.isTrigger && Overlaps(p, c)).ToList();
 		foreach (Collider2D c in triggersInside.Where(c => !now.Contains(c)).ToList())
