@@ -6,7 +6,7 @@ using Xunit;
 public class LevelTests : SceneTest
 {
 	static GameObject Player() { return GameObject.Find("Player"); }
-	static MainManager Main() { return GameObject.Find("EventSystem").GetComponent<MainManager>(); }
+	static MainManager Manager() { return GameObject.Find("EventSystem").GetComponent<MainManager>(); }
 
 	[Fact]
 	public void StartSpawnsTheChosenCharacterAtThePlayerSpawnAndHandsOutPickups()
@@ -17,8 +17,8 @@ public class LevelTests : SceneTest
 		Assert.Equal(0f, Player().transform.position.x);
 		Assert.Equal(0f, Player().transform.position.y);
 		Assert.NotNull(Player().GetComponent<PlayerControl>());
-		Assert.True(Main().isPlay());
-		Assert.True(Main().mission.activeSelf);
+		Assert.True(Manager().isPlay());
+		Assert.True(Manager().mission.activeSelf);
 		Assert.Equal(100f, GameInformation.PlayerHealth);
 		PickupControl[] spots = Object.FindObjectsOfType<PickupControl>();
 		Assert.Equal(4, spots.Length);
@@ -28,7 +28,7 @@ public class LevelTests : SceneTest
 		Assert.Single(System.Array.FindAll(spots, s => s.pickupItemUI.name == "ui_pickupCoin"));
 
 		Hold(() => false, 5, KeyCode.RightArrow);
-		Assert.False(Main().mission.activeSelf);
+		Assert.False(Manager().mission.activeSelf);
 	}
 
 	[Fact]
@@ -39,12 +39,12 @@ public class LevelTests : SceneTest
 		GameObject.Find("EventSystem").GetComponent<LevelManager>().registerPickup(PickupKind.star);
 		GameInformation.Score = 25;
 
-		Hold(() => !Main().isPlay(), 400, KeyCode.RightArrow);
-		Assert.False(Main().isPlay());
+		Hold(() => !Manager().isPlay(), 400, KeyCode.RightArrow);
+		Assert.False(Manager().isPlay());
 		Assert.False(Player().GetComponent<PlayerControl>().enabled);
 		Step(2);
 
-		Assert.True(Main().winScreen.activeSelf);
+		Assert.True(Manager().winScreen.activeSelf);
 		Assert.Equal("Score : 0", GameObject.Find("ScoreFeedback").GetComponent<Text>().text);
 		LevelDef[] saved = (LevelDef[])PPSerialization.load("SLOT0_LEVELS_WORLD1");
 		Assert.Equal(1, Levels.getlevel(1, 1, saved).getStars());
