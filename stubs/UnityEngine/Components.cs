@@ -22,12 +22,10 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo(state); }
 
 		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters[name] = false; }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
-		public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0; }
 		public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
 
 		internal override void OnCloned() { parameters = new Dictionary<string, object>(parameters); }
@@ -80,9 +78,7 @@ namespace UnityEngine
 	{
 		bool playing;
 		public bool isStopped { get { return !playing; } }
-		public bool isPlaying { get { return playing; } }
 		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
 	}
 
 	public class Texture : Object { }

@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -94,8 +93,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random random = new System.Random();
-
-		public static void InitState(int seed) { random = new System.Random(seed); }
 
 		/// <summary>A number from 0 to 1.</summary>
 		public static float value { get { return (float)random.NextDouble(); } }

@@ -127,8 +127,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == (object)this); }
-
 		internal void SendMessage(string message)
 		{
 			MethodInfo m = Engine.FindMessage(GetType(), message, 0);
@@ -340,20 +338,17 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 
-		public Transform GetChild(int index) { return children[index]; }
-
 		public Transform Find(string name) { return children.FirstOrDefault(c => c.name == name); }
 	}
 
 	public class RectTransform : Transform
 	{
-		public Vector2 offsetMin;
 		public Vector2 offsetMax;
 
 		internal override void CopyPlace(Transform other)
 		{
 			base.CopyPlace(other);
-			if (other is RectTransform r) { offsetMin = r.offsetMin; offsetMax = r.offsetMax; }
+			if (other is RectTransform r) offsetMax = r.offsetMax;
 		}
 	}
 }

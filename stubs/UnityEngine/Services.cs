@@ -90,12 +90,6 @@ namespace UnityEngine
 			Write(s);
 		}
 
-		public static bool HasKey(string key)
-		{
-			Store s = Read();
-			return s.ints.ContainsKey(key) || s.strings.ContainsKey(key);
-		}
-
 		public static void DeleteAll() { Write(new Store()); }
 	}
 
@@ -156,7 +150,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			request = Get(url);
 		}
 
@@ -171,7 +164,6 @@ namespace UnityEngine
 			catch (Exception e) { return ("", e.Message); }
 		}
 
-		public string url { get; }
 		public bool isDone { get { return request.IsCompleted; } }
 		public string text { get { return request.Result.text; } }
 		public string error { get { return request.Result.error; } }
