@@ -29,16 +29,13 @@ public class PlayerSearchControl : MonoBehaviour {
 			return;
 		}
 		// Moving away ends the search; the search button starts it again.
-		if (GetComponent<PlayerControl>().status != PlayerStatus.idle) {
+		bool moved = GetComponent<PlayerControl>().status != PlayerStatus.idle;
+		if (moved || searchBar.UpdateSearchBar(-Time.deltaTime)) {
+			if (!moved) {
+				shinerAtClose.GetComponent<PickupControl>().showPickupItem();
+			}
 			shinerAtClose = null;
 			stopSearch();
-			return;
-		}
-		if (searchBar.UpdateSearchBar(-Time.deltaTime)) {
-			shinerAtClose.GetComponent<PickupControl>().showPickupItem();
-			searchBar.hideSearchBar();
-			shinerAtClose = null;
-			searching = false;
 		}
 	}
 }

@@ -22,9 +22,11 @@ public class CharacterController2D : MonoBehaviour
 
 	List<Collider2D> triggersInside = new List<Collider2D>();
 	HashSet<PlatformControlFaller> fallersLanded = new HashSet<PlatformControlFaller>();
+	Collider2D box;
 
 	public void move(Vector3 deltaMovement)
 	{
+		box = GetComponent<Collider2D>();
 		Vector3 start = transform.position;
 		Vector3 p = start;
 		Collider2D[] others = FindObjectsOfType<Collider2D>().Where(c => c.enabled && !IsMine(c)).ToArray();
@@ -73,9 +75,8 @@ public class CharacterController2D : MonoBehaviour
 		if (onControllerCollidedEvent != null) onControllerCollidedEvent(new RaycastHit2D { collider = c, normal = normal });
 	}
 
-	Collider2D Own() { return GetComponent<Collider2D>(); }
-	Vector2 Size() { return Own() != null ? Own().size : new Vector2(1, 1); }
-	Vector2 Offset() { return Own() != null ? Own().offset : new Vector2(0, 0); }
+	Vector2 Size() { return box != null ? box.size : new Vector2(1, 1); }
+	Vector2 Offset() { return box != null ? box.offset : new Vector2(0, 0); }
 
 	bool Overlaps(Vector3 position, Collider2D c)
 	{

@@ -55,9 +55,9 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			loaded = true;
-			foreach (MonoBehaviour mb in Live().Where(mb => !mb.awoken).ToList())
+			foreach (MonoBehaviour mb in Live().Where(mb => !mb.awoken))
 				if (!mb.awoken && mb.gameObject.activeInHierarchy) Awaken(mb);
-			foreach (MonoBehaviour mb in Live().ToList())
+			foreach (MonoBehaviour mb in Live())
 				if (!mb.started && mb.awoken && mb.isActiveAndEnabled) { mb.started = true; mb.SendMessage("Start"); }
 			if (Time.timeScale > 0) Send("FixedUpdate");
 			Send("Update");
@@ -69,12 +69,12 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return objects.ToList().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>());
+			return Object.FindObjectsOfType<MonoBehaviour>();
 		}
 
 		static void Send(string message)
 		{
-			foreach (MonoBehaviour mb in Live().ToList())
+			foreach (MonoBehaviour mb in Live())
 				if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) mb.SendMessage(message);
 		}
 
