@@ -17,13 +17,13 @@ public class LevelDisplay : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Redraws only when the level changes, so the text is not rebuilt every frame.
-		if (value_to_display != GameInformation.PlayerLevel) {
+		if (value_to_display != GameInformation.LevelLastStarted) {
 			updateView ();	
 		}
 	}
 
 	private void updateView(){
-		value_to_display = GameInformation.PlayerLevel;
+		value_to_display = GameInformation.LevelLastStarted;
 		label.text = string.Format ("{0}{1}", labeltext, value_to_display);
 	}
 }

@@ -154,6 +154,18 @@ public class PickupTests : SceneTest
 	}
 
 	[Fact]
+	public void LevelLabelShowsTheLevelStartedAndFollowsTheNextStart()
+	{
+		Text label = Add<Text>("LevelLabel");
+		label.gameObject.AddComponent<LevelDisplay>().labeltext = "Level ";
+		Step();
+		Assert.Equal("Level 1", label.text);
+		GameObject.Find("EventSystem").GetComponent<LevelManager>().initLevel(3, 1, true);
+		Step();
+		Assert.Equal("Level 3", label.text);
+	}
+
+	[Fact]
 	public void SortingScriptsPutTheirRendererOnTheirLayer()
 	{
 		GameObject sprite = new GameObject("Sprite");
