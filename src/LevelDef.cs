@@ -109,10 +109,10 @@ public class LevelDef {
 	}
 
 	/// <summary>
-	/// Every level with a number above zero counts as unlocked, whatever the flag holds.
+	/// The first level of each world is always unlocked; the others once unlockNextLevel has set the flag.
 	/// </summary>
 	public bool isUnlocked(){
-		return isunlocked || level>0;
+		return isunlocked || level==1;
 	}
 
 	public int getStars(){

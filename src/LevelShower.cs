@@ -20,6 +20,7 @@ public class LevelShower : MonoBehaviour {
 				LevelDef l=getLevel(ltag.levelnum, ltag.worldnum);
 				if(l!=null){
 					ltag.setStars(l.getStars());
+					ltag.setUnlocked(l.isUnlocked());
 				}
 			}
 		}

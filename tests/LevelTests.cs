@@ -53,11 +53,10 @@ public class LevelTests : SceneTest
 		Assert.Equal(25, PlayerPrefs.GetInt("score_overall"));
 	}
 
-	static LeveltagControl Tag(int level, bool unlocked)
+	static LeveltagControl Tag(int level)
 	{
 		LeveltagControl tag = Add<LeveltagControl>("tag" + level);
 		tag.levelnum = level;
-		tag.isUnlocked = unlocked;
 		tag.levellock = LevelScene.Child("lock", tag.gameObject, Vector3.zero);
 		tag.levellock.AddComponent<Animator>();
 		tag.stars = new[] { new GameObject("star"), new GameObject("star") };
@@ -66,31 +65,51 @@ public class LevelTests : SceneTest
 		return tag;
 	}
 
-	[Fact]
-	public void AnUnlockedLevelTagStartsItsSceneAndALockedOneShakes()
+	// The level menu: the EventSystem's managers and LevelShower with tags for levels 1 to 3 of world 1.
+	static LeveltagControl[] Menu()
 	{
-		LevelManager saved = Add<LevelManager>("saver");
-		saved.loadLevel(1, 1).registerPickup(PickupKind.star);
-		saved.applyCurrentLevel();
-		saved.saveLevels();
-		Object.Destroy(saved.gameObject);
 		Application.LoadLevel("menu");
 		GameObject menu = new GameObject("EventSystem");
 		menu.AddComponent<LevelManager>();
 		menu.AddComponent<MainManager>();
-		LeveltagControl first = Tag(1, true), locked = Tag(4, false), third = Tag(3, true);
-		Add<LevelShower>("shower").leveltags = new[] { first, locked };
+		LeveltagControl[] tags = { Tag(1), Tag(2), Tag(3) };
+		Add<LevelShower>("shower").leveltags = tags;
 		Step(1);
+		return tags;
+	}
 
-		Assert.Same(first.starSpriteOn, first.stars[0].GetComponent<Image>().sprite);
-		Assert.Null(first.stars[1].GetComponent<Image>().sprite);
-		Assert.False(first.levellock.activeSelf);
-		locked.StartThisLevel();
-		Assert.True(locked.levellock.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("shake"));
+	// A locked tag shakes its lock and starts nothing.
+	static void AssertShakes(LeveltagControl tag)
+	{
+		Assert.True(tag.levellock.activeSelf);
+		tag.StartThisLevel();
+		Assert.True(tag.levellock.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("shake"));
 		Assert.Equal("menu", Application.loadedLevelName);
-		third.StartThisLevel();
-		Assert.Equal("sceneryW1L3", Application.loadedLevelName);
-		Assert.Equal(3, PlayerPrefs.GetInt("current_level"));
+	}
+
+	[Fact]
+	public void LevelTagsOpenTheLevelsThatWinningUnlockedAndTheLockedOnesShake()
+	{
+		LeveltagControl[] tags = Menu();
+		Assert.False(tags[0].levellock.activeSelf);
+		AssertShakes(tags[1]);
+		AssertShakes(tags[2]);
+		tags[0].StartThisLevel();
+		Assert.Equal("sceneryW1L1", Application.loadedLevelName);
+
+		LevelScene.Build("http://127.0.0.1:1/");
+		Step(2);
+		GameObject.Find("EventSystem").GetComponent<LevelManager>().registerPickup(PickupKind.star);
+		Manager().showWin();
+		tags = Menu();
+
+		Assert.Same(tags[0].starSpriteOn, tags[0].stars[0].GetComponent<Image>().sprite);
+		Assert.Null(tags[0].stars[1].GetComponent<Image>().sprite);
+		Assert.False(tags[1].levellock.activeSelf);
+		AssertShakes(tags[2]);
+		tags[1].StartThisLevel();
+		Assert.Equal("sceneryW1L2", Application.loadedLevelName);
+		Assert.Equal(2, PlayerPrefs.GetInt("current_level"));
 	}
 
 	[Fact]
