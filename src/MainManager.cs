@@ -11,9 +11,14 @@ public class MainManager : MonoBehaviour {
 	LevelManager _levelManager;
 	HighscoreManager _highscoreManager;
 	bool playing;
+	// GameInformation outlives scene loads, so the saved values are read once a run, at its first scene.
+	static bool informationLoaded;
 
 	void Start () {
-		LoadInformation.LoadAllInformation();
+		if (!informationLoaded) {
+			LoadInformation.LoadAllInformation();
+			informationLoaded = true;
+		}
 		_levelManager = GetComponent<LevelManager>();
 		_highscoreManager = GetComponent<HighscoreManager>();
 		_levelManager.prepareLevels();

@@ -15,6 +15,8 @@ public abstract class SceneTest : IDisposable
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json");
 		PlayerPrefs.DeleteAll();
 		SoundManagerSelnorio.instance = null;
+		// A new run: its first MainManager reads the saved values.
+		typeof(MainManager).GetField("informationLoaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 		LoadInformation.LoadAllInformation();
 		GameInformation.PlayerCollectedStars = 0;
 		GameInformation.CoinsThisLevel = 0;

@@ -84,6 +84,39 @@ public class ShopAndSoundTests : SceneTest
 		Assert.Equal(1, GameInformation.JumpPower);
 	}
 
+	static MainManager Scene(string name)
+	{
+		Application.LoadLevel(name);
+		GameObject events = new GameObject("EventSystem");
+		events.AddComponent<LevelManager>();
+		return events.AddComponent<MainManager>();
+	}
+
+	[Fact]
+	public void APurchaseAndASoundChoiceOutliveTheNextSceneAndAreSavedWhenALevelStarts()
+	{
+		PlayerPrefs.SetInt("coins_overall", 75);
+		Scene("shop");
+		UpgradeControl u = Upgrade("stamina");
+		Add<SoundManagerSelnorio>("SoundManager").musicSource = Add<AudioSource>("Music");
+		BehaviourSoundButton sfx = Add<BehaviourSoundButton>("SoundButton");
+		sfx.buttonOn = new GameObject("SoundOn");
+		sfx.buttonOff = new GameObject("SoundOff");
+		Step();
+		u.requestBuy();
+		sfx.toggle();
+
+		MainManager menu = Scene("menu");
+		Step();
+		Assert.Equal(65, GameInformation.Coins);
+		Assert.Equal(1, GameInformation.Stamina);
+		Assert.Equal(0, GameInformation.IsSoundOn);
+		menu.StartPlayLevel(1, 1);
+		Assert.Equal(65, PlayerPrefs.GetInt("coins_overall"));
+		Assert.Equal(1, PlayerPrefs.GetInt("STAMINA"));
+		Assert.Equal(0, PlayerPrefs.GetInt("settings_sound"));
+	}
+
 	[Fact]
 	public void ShopTabsSwitchAndTheLastOneIsRemembered()
 	{
