@@ -21,7 +21,7 @@ public static class LevelScene
 		Resources.Register("ui_pickupNothing", PickupItem<PickupNothing>("ui_pickupNothing"));
 	}
 
-	/// <summary>A character: its box, controller, input, pickups, search and the search bar above it.</summary>
+	/// <summary>A character: its box, controller, input, pickups and search.</summary>
 	public static GameObject Character(string name)
 	{
 		GameObject player = new GameObject(name);
@@ -33,12 +33,7 @@ public static class LevelScene
 		player.AddComponent<Pickups>();
 		player.AddComponent<MultiInput>();
 		player.AddComponent<PlayerControl>();
-		GameObject bar = Child("SearchBar", player, new Vector3(0, 2.5f, 0));
-		SearchBar searchBar = bar.AddComponent<SearchBar>();
-		searchBar.defaultSpeed = 50;
-		searchBar.wholeSearchBar = Child("Bar", bar, Vector3.zero);
-		searchBar.searchBarFiller = Child("Filler", searchBar.wholeSearchBar, Vector3.zero).AddComponent<SpriteRenderer>();
-		player.AddComponent<PlayerSearchControl>().searchBar = searchBar;
+		player.AddComponent<PlayerSearchControl>();
 		return player;
 	}
 
@@ -113,6 +108,10 @@ public static class LevelScene
 			GameObject spot = Spawn(SpawnType.PICKUP, new Vector3(x, 0.5f, 0));
 			spot.AddComponent<PickupControl>();
 			Child("Shiner", spot, Vector3.zero).tag = "Shiner";
+			SearchBar searchBar = Child("SearchBar", spot, new Vector3(0, 2.5f, 0)).AddComponent<SearchBar>();
+			searchBar.defaultSpeed = 50;
+			searchBar.wholeSearchBar = Child("Bar", searchBar.gameObject, Vector3.zero);
+			searchBar.searchBarFiller = Child("Filler", searchBar.wholeSearchBar, Vector3.zero).AddComponent<SpriteRenderer>();
 		}
 
 		GameObject end = new GameObject("LevelEnd") { tag = "LevelEnd" };

@@ -27,10 +27,11 @@ public static class Program
 			Hold(() => Player().GetComponent<PlayerControl>().status == PlayerStatus.idle, 100);
 			Engine.Step(20);
 			int coins = GameInformation.Coins, stars = GameInformation.PlayerCollectedStars, score = GameInformation.Score;
-			Hold(() => GameInformation.Score != score, 400, KeyCode.S);
+			int items = UnityEngine.Object.FindObjectsOfType<PickupTrigger>().Length, frames = 0;
+			Hold(() => UnityEngine.Object.FindObjectsOfType<PickupTrigger>().Length > items || ++frames >= 400, 400, KeyCode.S);
 			Engine.Step(5);
-			Console.WriteLine("== searched at x={0:F1}: coins {1}->{2}, stars {3}->{4}, score {5}->{6}",
-				x, coins, GameInformation.Coins, stars, GameInformation.PlayerCollectedStars, score, GameInformation.Score);
+			Console.WriteLine("== searched at x={0:F1} for {7} frames: coins {1}->{2}, stars {3}->{4}, score {5}->{6}",
+				x, coins, GameInformation.Coins, stars, GameInformation.PlayerCollectedStars, score, GameInformation.Score, frames);
 		}
 
 		GameObject main = GameObject.Find("EventSystem");

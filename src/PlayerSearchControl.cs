@@ -2,11 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// The search mini game on the player: while the search is held and the player stands idle near a
-/// shiner, the search bar drains; when it is empty the hidden item appears.
+/// shiner, the search bar of that pickup spot drains; when it is empty the hidden item appears.
 /// </summary>
 public class PlayerSearchControl : MonoBehaviour {
 
-	public SearchBar searchBar;
+	SearchBar searchBar;
 
 	GameObject shinerAtClose;
 	bool searching;
@@ -21,13 +21,17 @@ public class PlayerSearchControl : MonoBehaviour {
 
 	public void stopSearch(){
 		searching = false;
-		searchBar.hideSearchBar();
+		if (searchBar != null) {
+			searchBar.hideSearchBar();
+		}
 	}
 
 	void Update () {
 		if (!searching || shinerAtClose == null) {
 			return;
 		}
+		// Each pickup spot has its own bar, which keeps what was drained of it.
+		searchBar = shinerAtClose.GetComponentInChildren<SearchBar>();
 		// Moving away ends the search; the search button starts it again.
 		bool moved = GetComponent<PlayerControl>().status != PlayerStatus.idle;
 		if (moved || searchBar.UpdateSearchBar(-Time.deltaTime)) {

@@ -9,7 +9,8 @@ public class MovementTests : SceneTest
 	static SearchButtonControl Search() { return GameObject.Find("SearchButton").GetComponent<SearchButtonControl>(); }
 	static PickupTrigger Item() { PickupTrigger[] a = Object.FindObjectsOfType<PickupTrigger>(); return a.Length > 0 ? a[0] : null; }
 
-	static bool Bar() { return P.GetComponent<PlayerSearchControl>().searchBar.wholeSearchBar.activeSelf; }
+	static int Items() { return Object.FindObjectsOfType<PickupTrigger>().Length; }
+	static bool Bar() { return System.Array.Exists(Object.FindObjectsOfType<SearchBar>(), b => b.wholeSearchBar.activeSelf); }
 	static float yAtRelease;
 
 	static void Level() { LevelScene.Build("http://127.0.0.1:1/"); }
@@ -137,12 +138,20 @@ public class MovementTests : SceneTest
 		Assert.Equal(0f, P.position.y, 3);
 	}
 
+	// Holds S until one more item has appeared; returns the frames it took.
+	static int SearchFrames()
+	{
+		int items = Items(), frames = 0;
+		Hold(() => Items() > items || ++frames > 200, 300, KeyCode.S);
+		return frames;
+	}
+
 	[Fact]
 	public void IdleNearAShinerShowsSearchHoldingSRevealsTheItemAndWalkingIntoItCollectsIt()
 	{
 		StandRightOfFirstSpot();
 		Assert.True(Search().searchButtons[0].activeSelf);
-		Hold(() => Item() != null, 200, KeyCode.S);
+		Assert.InRange(SearchFrames(), 90, 110);
 		PickupTrigger item = Item();
 		Assert.NotNull(item);
 		Assert.Equal(new Vector3(4, 2, 0), item.transform.position);
@@ -155,6 +164,13 @@ public class MovementTests : SceneTest
 		Hold(() => item.isPickedUp, 100, KeyCode.LeftArrow);
 		Assert.True(item.isPickedUp);
 		Assert.True(GameInformation.Score > score);
+
+		// The next spot has a full bar of its own.
+		Hold(() => P.position.x >= 8.9f, 400, KeyCode.RightArrow);
+		Step(10);
+		Assert.True(Search().isSearchButtonActive);
+		Assert.InRange(SearchFrames(), 90, 110);
+		Assert.Equal(2, Items());
 	}
 
 	[Fact]
