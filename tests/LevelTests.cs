@@ -68,10 +68,7 @@ public class LevelTests : SceneTest
 	// The level menu: the EventSystem's managers and LevelShower with tags for levels 1 to 3 of world 1.
 	static LeveltagControl[] Menu()
 	{
-		Application.LoadLevel("menu");
-		GameObject menu = new GameObject("EventSystem");
-		menu.AddComponent<LevelManager>();
-		menu.AddComponent<MainManager>();
+		Scene("menu");
 		LeveltagControl[] tags = { Tag(1), Tag(2), Tag(3) };
 		Add<LevelShower>("shower").leveltags = tags;
 		Step(1);

@@ -46,6 +46,15 @@ public abstract class SceneTest : IDisposable
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>Loads a menu scene and builds its EventSystem with the managers.</summary>
+	protected static MainManager Scene(string name)
+	{
+		Application.LoadLevel(name);
+		GameObject events = new GameObject("EventSystem");
+		events.AddComponent<LevelManager>();
+		return events.AddComponent<MainManager>();
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();

@@ -84,14 +84,6 @@ public class ShopAndSoundTests : SceneTest
 		Assert.Equal(1, GameInformation.JumpPower);
 	}
 
-	static MainManager Scene(string name)
-	{
-		Application.LoadLevel(name);
-		GameObject events = new GameObject("EventSystem");
-		events.AddComponent<LevelManager>();
-		return events.AddComponent<MainManager>();
-	}
-
 	[Fact]
 	public void APurchaseAndASoundChoiceOutliveTheNextSceneAndAreSavedWhenALevelStarts()
 	{
