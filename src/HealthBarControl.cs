@@ -49,7 +49,7 @@ void updateView()
 		{
 			icon.SetTrigger("increase");
 		}
-		if (tmpDelta < 0.5f && icon!=null)
+		if (tmpDelta < 0 && icon!=null)
 		{
 			icon.SetTrigger("decrease");
 		}

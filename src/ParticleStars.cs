@@ -34,9 +34,9 @@ public class ParticleStars : MonoBehaviour
 		Vector3 zero = Vector3.zero;
 		zero.x = UnityEngine.Random.Range(-this.radiusX, this.radiusX);
 		zero.y = UnityEngine.Random.Range(-this.radiusY, this.radiusY);
-		int num = UnityEngine.Random.Range(0, this.particlePrefabs.Length);
-		if (this.particlePrefabs != null)
+		if (this.particlePrefabs != null && this.particlePrefabs.Length > 0)
 		{
+			int num = UnityEngine.Random.Range(0, this.particlePrefabs.Length);
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.particlePrefabs[num]);
 			gameObject.transform.parent = base.gameObject.transform;
 			gameObject.transform.localPosition = zero;

@@ -107,7 +107,7 @@ public class PlatformControlFaller : MonoBehaviour
 		int num = array.Length;
 		for (int i = 0; i < num; i++)
 		{
-			int index = UnityEngine.Random.Range(i, num - i);
+			int index = UnityEngine.Random.Range(i, num);
 			T t = array[index];
 			array[index] = array[i];
 			array[i] = t;

@@ -158,9 +158,12 @@ public class PlayerControl : MonoBehaviour
 		}
 		else if (this.jumpStarted && this.multi_input.jumpHold == 0f)
 		{
-			this._velocity.y = 0.1f * Mathf.Sqrt(2f * this.jumpHeight * -this.gravity);
+			this._velocity.y = Mathf.Min(this._velocity.y, 0.1f * Mathf.Sqrt(2f * this.jumpHeight * -this.gravity));
 			this.jumpStarted = false;
-			this.status = PlayerStatus.falling;
+			if (!this._controller.isGrounded)
+			{
+				this.status = PlayerStatus.falling;
+			}
 			this._animator.SetBool("Jumping", false);
 		}
 		float num2 = this._controller.isGrounded ? this.groundDamping : this.inAirDamping;

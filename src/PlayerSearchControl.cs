@@ -34,7 +34,7 @@ public class PlayerSearchControl : MonoBehaviour {
 		searchBar = shinerAtClose.GetComponentInChildren<SearchBar>();
 		// Moving away ends the search; the search button starts it again.
 		bool moved = GetComponent<PlayerControl>().status != PlayerStatus.idle;
-		if (moved || searchBar.UpdateSearchBar(-Time.deltaTime)) {
+		if (moved || searchBar.UpdateSearchBar(Time.deltaTime)) {
 			if (!moved) {
 				shinerAtClose.GetComponent<PickupControl>().showPickupItem();
 			}

@@ -47,10 +47,10 @@ public class SearchBar : MonoBehaviour
 		float finalspeed = defaultSpeed*(1 + GameInformation.SearchPower/4);
 		
 		
-            currentValue += finalspeed * delta;
+            currentValue -= finalspeed * delta;
         bool maxValueReached = false;
-        // The method reports true only when the value reaches zero or below, and it then holds the
-        // value at 0; for that to happen the speed has to be negative.
+        // The method reports true when the bar has drained to zero or below, and it then holds the
+        // value at 0.
         if (currentValue <= 0)
         {
             currentValue = 0;

@@ -60,15 +60,14 @@ public class UpgradeControl : MonoBehaviour {
 		
         ratebar.GetComponent<RateBarScript>().rate = upgradeValue;
 	    
-        // Taking the value modulo Length-1 keeps the index from 0 to 3, so level 4 shows cost 10
-        // and the cost of 100 is never shown.
-        int realcost = upgradeCosts[upgradeValue % (upgradeCosts.Length - 1)];
+        // The cost of the current level, as requestBuy reads it; a level above 4 shows the last cost.
+        int realcost = upgradeCosts[Mathf.Min(upgradeValue, upgradeCosts.Length - 1)];
 
         cost.text = string.Format("{0}",realcost);
         // The coin count seen here is stored so Update redraws only when coins change.
         _coinsChanged = GameInformation.Coins;
 
-        upgradeButton.interactable = (realcost <= GameInformation.Coins);
+        upgradeButton.interactable = (upgradeValue < 4 && realcost <= GameInformation.Coins);
 
         upgraded.SetActive(upgradeValue < 4);
         maxupgraded.SetActive(upgradeValue >= 4);
@@ -156,12 +155,12 @@ public class UpgradeControl : MonoBehaviour {
     public void debugBuy()
     {
         // This works only in debug builds or for the debug player name, and it wraps from 4 back
-        // to 0.
+        // to the character bonus, so nothing below 0 is saved.
         if (!(Debug.isDebugBuild || GameInformation.PlayerName.Equals(GameInformation.DEBUG_PLAYERNAME))) { return; }
         upgradeValue++;
         if (upgradeValue > 4)
         {
-            upgradeValue = 0;
+            upgradeValue = getBonusValue();
         }
         updateView();
         updateValue();
@@ -172,8 +171,13 @@ public class UpgradeControl : MonoBehaviour {
     /// </summary>
     public void requestBuy()
     {
-        // Here the cost is read by the level directly, for example level 3 costs 80, which can
-        // differ from the cost shown.
+        // The cost is read by the level directly, for example level 3 costs 80; at the maximum
+        // level 4 nothing is bought.
+        if (upgradeValue >= 4)
+        {
+            updateView();
+            return;
+        }
         int realcost = upgradeCosts[upgradeValue];
 
         if (GameInformation.Coins < realcost)
@@ -185,7 +189,6 @@ public class UpgradeControl : MonoBehaviour {
         GameInformation.Coins-= realcost;
 
         upgradeValue++;
-        // At level 4 a purchase still charges 100 coins but the level stays capped at 4.
         if (upgradeValue > 4)
         {
             upgradeValue = 4;

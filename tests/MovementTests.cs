@@ -11,7 +11,6 @@ public class MovementTests : SceneTest
 
 	static int Items() { return Object.FindObjectsOfType<PickupTrigger>().Length; }
 	static bool Bar() { return System.Array.Exists(Object.FindObjectsOfType<SearchBar>(), b => b.wholeSearchBar.activeSelf); }
-	static float yAtRelease;
 
 	static void Level() { LevelScene.Build("http://127.0.0.1:1/"); }
 
@@ -40,7 +39,6 @@ public class MovementTests : SceneTest
 			Input.SetKey(KeyCode.Space, n < frames);
 			Step();
 			top = Mathf.Max(top, P.position.y);
-			if (n < frames) yAtRelease = P.position.y;
 		}
 		return top;
 	}
@@ -95,9 +93,12 @@ public class MovementTests : SceneTest
 		Step(2);
 		Assert.InRange(Jump(100), 7.5f, 8.01f);
 		Assert.InRange(Jump(3), 0.5f, 1.5f);
-		// Still held well after landing, the key does not jump again.
-		Jump(130);
-		Assert.Equal(0f, yAtRelease, 3);
+		// Still held well after landing, the key does not jump again, and letting go there gives no kick.
+		Hold(() => false, 130, KeyCode.Space);
+		Assert.Equal(0f, P.position.y, 3);
+		Step();
+		Assert.Equal(0f, P.position.y, 3);
+		Assert.Equal(PlayerStatus.idle, Control().status);
 	}
 
 	[Fact]

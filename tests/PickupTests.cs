@@ -134,6 +134,7 @@ public class PickupTests : SceneTest
 		Assert.Equal(0.4f, health.healthBar.material.color.r, 3);
 		Assert.Equal(0.6f, health.healthBar.material.color.g, 3);
 		Assert.True(health.icon.GetBool("increase"));
+		Assert.False(health.icon.GetBool("decrease"));
 		Assert.Equal(new Vector2(110, 5), width.BarHolder.offsetMax);
 		Assert.Equal(67f, width.BarFiller.offsetMax.x);
 		GameInformation.Stamina = 9;

@@ -63,6 +63,17 @@ public class ShopAndSoundTests : SceneTest
 		Assert.Equal(4, Lit(u));
 		Assert.False(u.upgraded.activeSelf);
 		Assert.True(u.maxupgraded.activeSelf);
+
+		GameInformation.Coins = 200; // at the maximum nothing more is sold
+		Step();
+		Assert.Equal("100", u.cost.text);
+		Assert.False(u.upgradeButton.interactable);
+		u.requestBuy();
+		GameInformation.PlayersPlaySelected = (int)PlayerType.Leo; // Leo's bonus shows level 5
+		Step();
+		u.requestBuy();
+		Assert.Equal(200, GameInformation.Coins);
+		Assert.Equal(4, GameInformation.Stamina);
 	}
 
 	[Fact]
