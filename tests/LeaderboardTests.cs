@@ -1,4 +1,4 @@
-// The leaderboard (job 9): HighscoreManager against the stand-in server, rows filled by CanvasLeadboardControl.
+// The leaderboard: HighscoreManager against the stand-in server, rows filled by CanvasLeadboardControl.
 using System;
 using System.Net.Http;
 using System.Threading;

@@ -1,4 +1,4 @@
-// The start and the end of a level, through MainManager as the scene joins it (issue: the start).
+// The start and the end of a level, through MainManager as the scene joins it.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

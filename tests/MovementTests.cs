@@ -1,4 +1,4 @@
-// Moving, jumping, pausing, platforms and searching, through PlayerControl in the level scene (jobs 2 and 4).
+// Moving, jumping, pausing, platforms and searching, through PlayerControl in the level scene.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Collect pickups and stomp enemies (job 3) and the HUD that shows them (job 12), in the level scene.
+// Collect pickups and stomp enemies and the HUD that shows them, in the level scene.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

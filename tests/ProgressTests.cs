@@ -1,4 +1,4 @@
-// Jobs 10 (save and load progress, levels per slot and world, clearing) and 11 (ads).
+// Saving and loading progress, levels per slot and world, clearing, and ads.
 using System.IO;
 using System.Linq;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Jobs 7 (upgrade shop: buying, bar, cost, character bonus, tabs) and 8 (sound, music, settings, info tabs).
+// The upgrade shop (buying, bar, cost, character bonus, tabs) and sound, music, settings and info tabs.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
