@@ -31,17 +31,17 @@ public class ParticleStars : MonoBehaviour
 
 	private void spawnParticle()
 	{
-		Vector3 zero = Vector3.zero;
-		zero.x = UnityEngine.Random.Range(-this.radiusX, this.radiusX);
-		zero.y = UnityEngine.Random.Range(-this.radiusY, this.radiusY);
+		Vector3 offset = Vector3.zero;
+		offset.x = UnityEngine.Random.Range(-this.radiusX, this.radiusX);
+		offset.y = UnityEngine.Random.Range(-this.radiusY, this.radiusY);
 		if (this.particlePrefabs != null && this.particlePrefabs.Length > 0)
 		{
-			int num = UnityEngine.Random.Range(0, this.particlePrefabs.Length);
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.particlePrefabs[num]);
-			gameObject.transform.parent = base.gameObject.transform;
-			gameObject.transform.localPosition = zero;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.transform.localRotation = Quaternion.identity;
+			int index = UnityEngine.Random.Range(0, this.particlePrefabs.Length);
+			GameObject particle = UnityEngine.Object.Instantiate<GameObject>(this.particlePrefabs[index]);
+			particle.transform.parent = base.gameObject.transform;
+			particle.transform.localPosition = offset;
+			particle.transform.localScale = Vector3.one;
+			particle.transform.localRotation = Quaternion.identity;
 		}
 	}
 }

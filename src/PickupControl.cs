@@ -59,8 +59,7 @@ public class PickupControl : MonoBehaviour
 		}
 		if (this.player != null && this.player.activeInHierarchy)
 		{
-			float num = Vector3.Distance(base.transform.position, this.player.transform.position);
-			if (num > this.distanceToAwake)
+			if (Vector3.Distance(base.transform.position, this.player.transform.position) > this.distanceToAwake)
 			{
 				this.shiner.SetActive(false);
 				return;
@@ -87,8 +86,8 @@ public class PickupControl : MonoBehaviour
 		this.shiner.SetActive(false);
 		Vector3 position = base.transform.position;
 		position.y += 1.5f;
-		Vector3 position2 = position;
-		position2.x += 0.4f;
+		Vector3 besidePosition = position;
+		besidePosition.x += 0.4f;
 		GameInformation.PlayerContinuePosition = base.gameObject.transform.position;
 		if (this.pickupItemUI == null)
 		{
@@ -96,13 +95,12 @@ public class PickupControl : MonoBehaviour
 		}
 		if (this.pickupItemUI.GetComponent<PickupCoin>() != null)
 		{
-			int num = Mathf.Min(GameInformation.GoldPlier, this.goldplierChances.Length - 1);
-			float num2 = this.goldplierChances[num];
-			if (UnityEngine.Random.value < num2)
+			int goldLevel = Mathf.Min(GameInformation.GoldPlier, this.goldplierChances.Length - 1);
+			if (UnityEngine.Random.value < this.goldplierChances[goldLevel])
 			{
 				UnityEngine.Object.Instantiate(this.pickupItemUI, position, Quaternion.identity);
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.pickupItemUI, position2, Quaternion.identity) as GameObject;
-				gameObject.GetComponent<PickupCoin>().points = 0;
+				GameObject secondCoin = UnityEngine.Object.Instantiate(this.pickupItemUI, besidePosition, Quaternion.identity) as GameObject;
+				secondCoin.GetComponent<PickupCoin>().points = 0;
 				return;
 			}
 		}

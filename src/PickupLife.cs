@@ -13,13 +13,13 @@ public class PickupLife : PickupTrigger
 			return false;
 		}
 		base.isPickedUp = true;
-		GameObject gameObject = GameObject.Find("LivesHolder");
-		if (gameObject != null)
+		GameObject livesHolder = GameObject.Find("LivesHolder");
+		if (livesHolder != null)
 		{
-			LivesControl component = gameObject.GetComponent<LivesControl>();
-			if (component != null)
+			LivesControl livesControl = livesHolder.GetComponent<LivesControl>();
+			if (livesControl != null)
 			{
-				component.increase();
+				livesControl.increase();
 			}
 		}
 		base.playAudioIfPossible(caller.transform.position);

@@ -13,13 +13,13 @@ public class PickupStar : PickupTrigger
 			return false;
 		}
 		base.isPickedUp = true;
-		GameObject gameObject = GameObject.Find("StarsHolder");
-		if (gameObject != null)
+		GameObject starsHolder = GameObject.Find("StarsHolder");
+		if (starsHolder != null)
 		{
-			StarsControl component = gameObject.GetComponent<StarsControl>();
-			if (component != null)
+			StarsControl starsControl = starsHolder.GetComponent<StarsControl>();
+			if (starsControl != null)
 			{
-				component.increase();
+				starsControl.increase();
 			}
 		}
 		base.playAudioIfPossible(caller.transform.position);

@@ -26,48 +26,48 @@ public class Pickups : MonoBehaviour
 
 	public bool TriggerEnter(Collider2D col, Vector3 velocity, PlayerStatus status)
 	{
-		bool flag = false;
+		bool stomping = false;
 		if (GameInformation.BootPower == 0 && status == PlayerStatus.falling && velocity.y < -18f)
 		{
-			flag = true;
+			stomping = true;
 		}
 		if (GameInformation.BootPower == 1 && status == PlayerStatus.falling && velocity.y < -11f)
 		{
-			flag = true;
+			stomping = true;
 		}
 		if (GameInformation.BootPower == 2 && status == PlayerStatus.falling && velocity.y < -5f)
 		{
-			flag = true;
+			stomping = true;
 		}
 		if (GameInformation.BootPower == 3 && status == PlayerStatus.falling && velocity.y < -1f)
 		{
-			flag = true;
+			stomping = true;
 		}
 		if (GameInformation.BootPower >= 4 && velocity.y < -1f)
 		{
-			flag = true;
+			stomping = true;
 		}
-		if (flag && col.tag == "Enemy")
+		if (stomping && col.tag == "Enemy")
 		{
-			Enemy component = col.GetComponent<Enemy>();
-			component.Hurt(GameInformation.BootPower + 1);
+			Enemy enemy = col.GetComponent<Enemy>();
+			enemy.Hurt(GameInformation.BootPower + 1);
 			return true;
 		}
 		if (col.tag == "Pickup")
 		{
-			PickupTrigger component2 = col.GetComponent<PickupTrigger>();
-			if (component2 != null)
+			PickupTrigger pickupTrigger = col.GetComponent<PickupTrigger>();
+			if (pickupTrigger != null)
 			{
-				component2.Pickup(base.gameObject);
+				pickupTrigger.Pickup(base.gameObject);
 			}
 			return true;
 		}
 		if (col.tag == "LevelEnd")
 		{
-			LevelEndControl component3 = col.GetComponent<LevelEndControl>();
-			if (component3 != null)
+			LevelEndControl levelEnd = col.GetComponent<LevelEndControl>();
+			if (levelEnd != null)
 			{
-				component3.hitTheEndLevelMark(base.gameObject);
+				levelEnd.hitTheEndLevelMark(base.gameObject);
 			}
 			return true;
 		}
