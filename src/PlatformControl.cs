@@ -40,11 +40,11 @@ public class PlatformControl : MonoBehaviour
 		{
 			this.isPlayerOnPlatform = false;
 			this.stillOnPlatform = -1;
-			Animator component = this.parent.GetComponent<Animator>();
-			if (component != null)
+			Animator animator = this.parent.GetComponent<Animator>();
+			if (animator != null)
 			{
-				component.SetTrigger("offPlatform");
-				component.SetBool("leftPlatform", true);
+				animator.SetTrigger("offPlatform");
+				animator.SetBool("leftPlatform", true);
 			}
 		}
 	}
@@ -55,10 +55,10 @@ public class PlatformControl : MonoBehaviour
 		{
 			return Vector3.zero;
 		}
-		Animator component = this.parent.GetComponent<Animator>();
-		if (component != null)
+		Animator animator = this.parent.GetComponent<Animator>();
+		if (animator != null)
 		{
-			component.SetBool("leftPlatform", false);
+			animator.SetBool("leftPlatform", false);
 		}
 		this.stillOnPlatform = 50;
 		this.isStillOnPlatform = true;
@@ -66,9 +66,9 @@ public class PlatformControl : MonoBehaviour
 		{
 			this.isPlayerOnPlatform = true;
 			this.previousPos = base.gameObject.transform.position;
-			if (component != null)
+			if (animator != null)
 			{
-				component.SetTrigger("onPlatform");
+				animator.SetTrigger("onPlatform");
 			}
 		}
 		Vector3 position = base.gameObject.transform.position;

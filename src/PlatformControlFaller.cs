@@ -42,30 +42,30 @@ public class PlatformControlFaller : MonoBehaviour
 	{
 		if (this.doFalling)
 		{
-			int num = 0;
-			int num2 = 0;
-			bool flag = true;
+			int activeCount = 0;
+			int fallingCount = 0;
+			bool allEnded = true;
 			foreach (PlatformControlFaller.FallPieceControl fallPieceControl in this.fallingPieces)
 			{
 				if (fallPieceControl != null && fallPieceControl.active)
 				{
 					fallPieceControl.updateFall();
-					num++;
+					activeCount++;
 					if (fallPieceControl.isFalling)
 					{
-						num2++;
+						fallingCount++;
 					}
-					if (!fallPieceControl.ended && flag)
+					if (!fallPieceControl.ended && allEnded)
 					{
-						flag = false;
+						allEnded = false;
 					}
 				}
 			}
-			if ((float)num2 / (float)num > this.thressholdPlayerFall && this.colliderTrigger != null)
+			if ((float)fallingCount / activeCount > this.thressholdPlayerFall && this.colliderTrigger != null)
 			{
 				this.colliderTrigger.SetActive(false);
 			}
-			if (flag)
+			if (allEnded)
 			{
 				this.doFalling = false;
 				base.gameObject.SetActive(false);
@@ -79,7 +79,7 @@ public class PlatformControlFaller : MonoBehaviour
 		for (int i = 0; i < this.pieces.Length; i++)
 		{
 			base.StartCoroutine("doStartShaking");
-			float delay = (float)UnityEngine.Random.Range(1, 15) * 0.15f + this.delay;
+			float delay = UnityEngine.Random.Range(1, 15) * 0.15f + this.delay;
 			this.fallingPieces[i] = new PlatformControlFaller.FallPieceControl(this.pieces[i], delay);
 		}
 		this.playSfx();
@@ -88,7 +88,7 @@ public class PlatformControlFaller : MonoBehaviour
 
 	private IEnumerator doStartShaking()
 	{
-		float randomWait = (float)UnityEngine.Random.Range(1, 15) * 0.15f;
+		float randomWait = UnityEngine.Random.Range(1, 15) * 0.15f;
 		yield return new WaitForSeconds(randomWait);
 		if (this.pieceIndex < this.pieces.Length)
 		{
@@ -104,10 +104,10 @@ public class PlatformControlFaller : MonoBehaviour
 
 	private static void Shuffle<T>(T[] array)
 	{
-		int num = array.Length;
-		for (int i = 0; i < num; i++)
+		int length = array.Length;
+		for (int i = 0; i < length; i++)
 		{
-			int index = UnityEngine.Random.Range(i, num);
+			int index = UnityEngine.Random.Range(i, length);
 			T t = array[index];
 			array[index] = array[i];
 			array[i] = t;
@@ -118,8 +118,8 @@ public class PlatformControlFaller : MonoBehaviour
 	{
 		if (GameInformation.IsSoundOn == 1 && this.sfxClips.Length > 0 && UnityEngine.Random.value < this.sfxRandom)
 		{
-			int num = UnityEngine.Random.Range(0, this.sfxClips.Length);
-			SoundManagerSelnorio.instance.PlaySingle(this.sfxClips[num]);
+			int index = UnityEngine.Random.Range(0, this.sfxClips.Length);
+			SoundManagerSelnorio.instance.PlaySingle(this.sfxClips[index]);
 		}
 	}
 
@@ -161,14 +161,14 @@ public class PlatformControlFaller : MonoBehaviour
 			{
 				return;
 			}
-			float num = (Time.time - this.startTime) * this.speed;
-			float num2 = num / this.journeyLength;
-			this.target.transform.position = Vector3.Lerp(this.startMarker, this.endMarker, num2);
-			if (num2 >= 1f)
+			float distanceFallen = (Time.time - this.startTime) * this.speed;
+			float fraction = distanceFallen / this.journeyLength;
+			this.target.transform.position = Vector3.Lerp(this.startMarker, this.endMarker, fraction);
+			if (fraction >= 1f)
 			{
 				this.ended = true;
 			}
-			this.isFalling = (num2 > 0.001f);
+			this.isFalling = (fraction > 0.001f);
 		}
 	}
 }

@@ -152,8 +152,8 @@ public class PlayerControl : MonoBehaviour
 			this.jumpStarted = true;
 			if (this.jumpClips != null && this.jumpClips.Length > 0)
 			{
-				int num = Random.Range(0, this.jumpClips.Length);
-				SoundManagerSelnorio.instance.PlaySingle(this.jumpClips[num]);
+				int index = Random.Range(0, this.jumpClips.Length);
+				SoundManagerSelnorio.instance.PlaySingle(this.jumpClips[index]);
 			}
 		}
 		else if (this.jumpStarted && this.multi_input.jumpHold == 0f)
@@ -166,8 +166,8 @@ public class PlayerControl : MonoBehaviour
 			}
 			this._animator.SetBool("Jumping", false);
 		}
-		float num2 = this._controller.isGrounded ? this.groundDamping : this.inAirDamping;
-		this._velocity.x = Mathf.Lerp(this._velocity.x, this.normalizedHorizontalSpeed * this.runSpeed, Time.deltaTime * num2);
+		float damping = this._controller.isGrounded ? this.groundDamping : this.inAirDamping;
+		this._velocity.x = Mathf.Lerp(this._velocity.x, this.normalizedHorizontalSpeed * this.runSpeed, Time.deltaTime * damping);
 		this._velocity.y += this.gravity * Time.deltaTime;
 		this._controller.move(this._velocity * Time.deltaTime);
 		this._animator.SetFloat("SpeedX", this._velocity.x);
