@@ -164,28 +164,26 @@ public class HighscoreManager : MonoBehaviour {
 			
 
 			IDictionary dict = Json.Deserialize(data) as IDictionary;
-			IDictionary<string,object> dreamloDic = new Dictionary<string,object>();
 			// Expected shape: dreamlo.leaderboard.entry as a list of objects.
-			dreamloDic =  dict["dreamlo"] as Dictionary<string,object>;
-			IDictionary<string,object> leaderboardDic = new Dictionary<string,object>();
-			leaderboardDic =  dreamloDic["leaderboard"] as Dictionary<string,object>;
+			IDictionary<string,object> dreamloDic =  dict["dreamlo"] as Dictionary<string,object>;
+			IDictionary<string,object> leaderboardDic =  dreamloDic["leaderboard"] as Dictionary<string,object>;
 			IList<object> leaderEntries = (IList<object>)leaderboardDic["entry"];
 			leaderboardlist = new List<LeaderboardData>();
 			foreach(IDictionary<string,object> leader in leaderEntries)
 			{
 				try
 				{
-					LeaderboardData data1 = new LeaderboardData();
+					LeaderboardData entry = new LeaderboardData();
 					// The board's name field holds the GUID and text holds the display name,
 					// matching the upload URL.
-					data1.guid=leader["name"].ToString();
-					data1.name=leader["text"].ToString();
-					data1.score=leader["score"].ToString();
-					data1.seconds=leader["seconds"].ToString();
-					data1.date=leader["date"].ToString();
-					data1.text=leader["text"].ToString();
+					entry.guid=leader["name"].ToString();
+					entry.name=leader["text"].ToString();
+					entry.score=leader["score"].ToString();
+					entry.seconds=leader["seconds"].ToString();
+					entry.date=leader["date"].ToString();
+					entry.text=leader["text"].ToString();
 					
-					leaderboardlist.Add(data1);
+					leaderboardlist.Add(entry);
 				}catch(Exception e)
 				{
 					if(Debug.isDebugBuild)

@@ -1,4 +1,3 @@
-using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
 public class ParticleSortLayerScript : MonoBehaviour

@@ -17,7 +17,7 @@ public class SoundManagerSelnorio : MonoBehaviour
 
     AudioSource lfxSource;
 
-    private string currentMusicClipPaying = null;
+    private string currentMusicClipPlaying = null;
 
     public bool debug = false;
 
@@ -43,8 +43,7 @@ public class SoundManagerSelnorio : MonoBehaviour
 
         for (int i = 0; i < efxAudioSources; i++)
         {
-            var AS = this.gameObject.AddComponent<AudioSource>();
-            efxSources[i] = AS;
+            efxSources[i] = this.gameObject.AddComponent<AudioSource>();
             // Every effect source starts muted, so effects stay silent until MuteSFX(true) is
             // called.
             efxSources[i].mute = true;
@@ -64,11 +63,11 @@ public class SoundManagerSelnorio : MonoBehaviour
         musicClip = getMusicForScene();
         // The music is swapped only when the scene's clip differs by name from the clip already
         // set, so music can carry on across scenes that share it.
-        if (musicClip != null && !musicClip.name.Equals(SoundManagerSelnorio.instance.currentMusicClipPaying))
+        if (musicClip != null && !musicClip.name.Equals(SoundManagerSelnorio.instance.currentMusicClipPlaying))
         {
             SoundManagerSelnorio.instance.musicSource.Stop();
             SoundManagerSelnorio.instance.musicSource.clip = musicClip;
-            SoundManagerSelnorio.instance.currentMusicClipPaying = musicClip.name;
+            SoundManagerSelnorio.instance.currentMusicClipPlaying = musicClip.name;
             SoundManagerSelnorio.instance.musicSource.enabled = true;
         }
 
@@ -203,8 +202,8 @@ public class SoundManagerSelnorio : MonoBehaviour
             if (isON)
             {
                 musicSource.mute = false;
-                AudioClip tempclip = getMusicForScene();
-                if (tempclip != null && (musicSource.clip == null || !tempclip.name.Equals(musicSource.clip.name)))
+                AudioClip sceneClip = getMusicForScene();
+                if (sceneClip != null && (musicSource.clip == null || !sceneClip.name.Equals(musicSource.clip.name)))
                 {
                     musicSource.clip = getMusicForScene();
                 }
