@@ -51,8 +51,8 @@ public class LeveltagControl : MonoBehaviour {
 
 		}
 		if (levellock != null && !isUnlocked) {
-			Animator m=levellock.GetComponent<Animator>();
-			m.Play("shake");
+			Animator lockAnimator=levellock.GetComponent<Animator>();
+			lockAnimator.Play("shake");
 		}
 	}
 }

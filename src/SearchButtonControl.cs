@@ -88,11 +88,11 @@ public class SearchButtonControl : MonoBehaviour {
 
         // Only objects tagged "Shiner" are checked, and each is measured against the player
         // position raised by player_offsetY.
-        GameObject[] houses = GameObject.FindGameObjectsWithTag("Shiner");
-        foreach (var house in houses)
+        GameObject[] shiners = GameObject.FindGameObjectsWithTag("Shiner");
+        foreach (var shiner in shiners)
         {
 
-            float dist = Vector3.Distance(playerPos, house.transform.position);
+            float dist = Vector3.Distance(playerPos, shiner.transform.position);
             // If the player is not idle the method returns, so no prompt is shown while the player
             // moves or acts.
             if	(player.GetComponent<PlayerControl>().status!=PlayerStatus.idle){
@@ -108,7 +108,7 @@ public class SearchButtonControl : MonoBehaviour {
                 {
                     // The close shiner passed on is the parent of the tagged object, so each
                     // tagged object needs a parent.
-                    player.GetComponent<PlayerSearchControl>().setShinerAtClose(house.transform.parent.gameObject);
+                    player.GetComponent<PlayerSearchControl>().setShinerAtClose(shiner.transform.parent.gameObject);
                 }
                 // Only the first shiner in range is used, taken in the order the find call returns
                 // them.

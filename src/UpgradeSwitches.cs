@@ -13,8 +13,7 @@ public class UpgradeSwitches : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The last tab used is saved in GameInformation, so the shop opens on that tab.
-		var num = GameInformation.storetablast;
-		enableTab (num);
+		enableTab (GameInformation.storetablast);
 	}
 	
 	// Update is called once per frame
@@ -22,9 +21,9 @@ public class UpgradeSwitches : MonoBehaviour {
 	
 	}
 
-	void enableTab(int num){
+	void enableTab(int tab){
 		for (int i=0; i < upgradeTabs.Length; i++) {
-			upgradeTabs[i].SetActive(i == num);
+			upgradeTabs[i].SetActive(i == tab);
 		}
 	}
 

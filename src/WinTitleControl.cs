@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Win feedback.
+/// Win title control.
 /// </summary>
 public class WinTitleControl : MonoBehaviour {
 

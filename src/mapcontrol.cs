@@ -29,7 +29,7 @@ public class mapcontrol : MonoBehaviour {
 	void Update () {
         // Pieces found beyond this world's base of 10*world, for example 23 pieces in world 2
         // gives 3.
-        int lastStarted = (GameInformation.MapPiecesFound - (10*world));
+        int piecesInWorld = (GameInformation.MapPiecesFound - (10*world));
 
         // Once ExtrasMap reaches this world, every map is shown.
         if (GameInformation.ExtrasMap >= world)
@@ -38,9 +38,9 @@ public class mapcontrol : MonoBehaviour {
         }
         else
         {
-            if (currentshown !=lastStarted)
+            if (currentshown !=piecesInWorld)
             {
-                updatemaps(lastStarted);
+                updatemaps(piecesInWorld);
             }
         }
 
