@@ -4,10 +4,6 @@ public class MusicManager : MonoBehaviour
 {
 	private AudioSource audioSource;
 
-	public MusicManager()
-	{
-	}
-
 	private void Awake()
 	{
 		this.audioSource = base.GetComponent<AudioSource>();

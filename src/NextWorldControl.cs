@@ -3,10 +3,6 @@ using UnityEngine.UI;
 
 public class NextWorldControl : MonoBehaviour
 {
-	public NextWorldControl()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -4,10 +4,6 @@ public class OnceItemShowCheck : MonoBehaviour
 {
 	public int OneTimeShopId;
 
-	public OnceItemShowCheck()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -5,10 +5,6 @@ using UnityEngine;
 
 public class PPSerialization
 {
-	public PPSerialization()
-	{
-	}
-
 	public static BinaryFormatter binaryFormatter = new BinaryFormatter();
 
 	public static void save(string savetag, object obj)

@@ -4,10 +4,6 @@ public class ParticleSortLayerScript : MonoBehaviour
 {
 	public string layername = "Foreground";
 
-	public ParticleSortLayerScript()
-	{
-	}
-
 	private void Start()
 	{
 		base.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = this.layername;

@@ -12,10 +12,6 @@ public class ParticleStars : MonoBehaviour
 
 	private int waitCounter = 10;
 
-	public ParticleStars()
-	{
-	}
-
 	private void Start()
 	{
 	}

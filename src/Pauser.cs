@@ -5,10 +5,6 @@ public class Pauser : MonoBehaviour
 {
 	private bool paused;
 
-	public Pauser()
-	{
-	}
-
 	private void Update()
 	{
 		if (Input.GetKeyUp(KeyCode.P))

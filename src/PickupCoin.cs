@@ -4,10 +4,6 @@ public class PickupCoin : PickupTrigger
 {
 	public int worth = 7;
 
-	public PickupCoin()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

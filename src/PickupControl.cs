@@ -40,10 +40,6 @@ public class PickupControl : MonoBehaviour
 
 	private int delay = 10;
 
-	public PickupControl()
-	{
-	}
-
 	private void Start()
 	{
 		this.player = GameObject.Find("Player");

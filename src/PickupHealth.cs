@@ -4,10 +4,6 @@ public class PickupHealth : PickupTrigger
 {
 	public float healthBonus = 10f;
 
-	public PickupHealth()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

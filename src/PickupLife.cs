@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PickupLife : PickupTrigger
 {
-	public PickupLife()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

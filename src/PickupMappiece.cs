@@ -4,10 +4,6 @@ public class PickupMappiece : PickupTrigger
 {
 	public int value;
 
-	public PickupMappiece()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

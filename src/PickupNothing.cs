@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PickupNothing : PickupTrigger
 {
-	public PickupNothing()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PickupStar : PickupTrigger
 {
-	public PickupStar()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

@@ -6,10 +6,6 @@ public class PickupTreasure : PickupTrigger
 
 	public int worth = 10;
 
-	public PickupTreasure()
-	{
-	}
-
 	public override bool Pickup(GameObject caller)
 	{
 		if (base.isPickedUp)

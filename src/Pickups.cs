@@ -4,10 +4,6 @@ public class Pickups : MonoBehaviour
 {
 	private Score score;
 
-	public Pickups()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -12,10 +12,6 @@ public class PlatformControl : MonoBehaviour
 
 	private Vector3 previousPos = Vector3.zero;
 
-	public PlatformControl()
-	{
-	}
-
 	private void Start()
 	{
 		if (this.parent != null)

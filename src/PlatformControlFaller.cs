@@ -24,10 +24,6 @@ public class PlatformControlFaller : MonoBehaviour
 
 	private int pieceIndex;
 
-	public PlatformControlFaller()
-	{
-	}
-
 	private void Start()
 	{
 		this.order = new int[this.pieces.Length];

@@ -5,10 +5,6 @@ public class PlayerButtonScript : MonoBehaviour
 {
 	private bool isPlayerNameGiven;
 
-	public PlayerButtonScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

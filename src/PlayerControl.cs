@@ -47,10 +47,6 @@ public class PlayerControl : MonoBehaviour
 
 	public int facing_direction;
 
-	public PlayerControl()
-	{
-	}
-
 	private void Start()
 	{
 		this._animator = base.GetComponent<Animator>();
