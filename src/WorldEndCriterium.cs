@@ -10,7 +10,7 @@ public class WorldEndCriterium : MonoBehaviour {
     /// </summary>
     public GameObject target;
 
-    bool treasureNotFoudYet;
+    bool treasureNotFoundYet;
 
     /// <summary>
     /// The world number.
@@ -21,12 +21,12 @@ public class WorldEndCriterium : MonoBehaviour {
 	void Start () {
         // This is taken once at start, so the target shows only when the 10*world-1 threshold is
         // crossed during this scene.
-        treasureNotFoudYet = GameInformation.MapPiecesFound < (world*10 -1);
+        treasureNotFoundYet = GameInformation.MapPiecesFound < (world*10 -1);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        bool pieceFound = treasureNotFoudYet && (GameInformation.MapPiecesFound >= (world * 10 - 1));
+        bool pieceFound = treasureNotFoundYet && (GameInformation.MapPiecesFound >= (world * 10 - 1));
 
         if (target != null)
         {
