@@ -205,7 +205,7 @@ public class SoundManagerSelnorio : MonoBehaviour
                 AudioClip sceneClip = getMusicForScene();
                 if (sceneClip != null && (musicSource.clip == null || !sceneClip.name.Equals(musicSource.clip.name)))
                 {
-                    musicSource.clip = getMusicForScene();
+                    musicSource.clip = sceneClip;
                 }
                 musicSource.Play();
             }
